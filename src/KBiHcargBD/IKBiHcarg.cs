@@ -1,0 +1,36 @@
+using System;
+using System.Runtime.InteropServices;
+namespace KBiHcargBD
+{
+    [ComVisible(true)]
+    [Guid("D1F50DF5-DB14-4209-9837-97B1CE57D5CF")]
+    public interface IKBiHcarg
+    {
+        void Set_Appserver(string valueA, string valueB);        
+        Int32 ProgramLogin(
+                            object p_data_in,
+                            out object p_data_out,
+                            out string p_txtError
+                            );
+        Int32 Generic(
+                             object pDataIN,
+                             out object pDataOUT
+                             );
+        DateTime BuscarFechaServidor();
+        void ActualizarSalidas(string pStCodProg);
+        void BuscarPathProgramaArreglo(
+                                            object pArrPrograma,
+                                            string pStParams,
+                                            string pStTipUsua,
+                                            string pStCodUsua,
+                                            out object pDataOUT
+                                       );
+        Int32 GenerarRMT(object pDataIN);
+        void AsignaEmpresa(object pDataIN);
+        Int32 EjecutarSQL(
+            object pDataIN,
+            out object pDataOUT,
+            out string pStError);
+
+    }
+}
